@@ -1,0 +1,137 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// A ball held on the Bar by a joint until the touch is released, then launched at a fixed speed.
+/// </summary>
+[Serializable]
+public class Bullet : UnityEngine.MonoBehaviour
+{
+
+    public float x;
+
+    public float y;
+
+    public float speed;
+
+    public string collisionTag;
+
+    public AudioClip sound;
+
+    private Vector3 sp;
+
+    private FixedJoint joint;
+
+    private bool flag;
+
+    private GameObject bar;
+
+    private bool fflag;
+
+    private bool adFlag;
+
+    public Bullet()
+    {
+    }
+
+    public virtual void Start()
+    {
+        // Launch direction comes from x and y; its length does not matter because it is normalized
+        // to speed.
+        this.sp.x = this.x;
+        this.sp.y = this.y;
+        this.sp.z = 0;
+        this.flag = true;
+        this.fflag = true;
+        this.adFlag = false;
+        this.bar = GameObject.Find("Bar");
+        // The joint carries the ball with the Bar until launch.
+        this.joint = ((FixedJoint)(this.gameObject.AddComponent("FixedJoint") as FixedJoint));
+        this.joint.connectedBody = this.bar.rigidbody;
+        var x = this.bar.transform.position.x;
+        var position = this.transform.position;
+        float _position920_;
+        position.x = _position920_ = x;
+        Vector3 _transform921_;
+        this.transform.position = _transform921_ = position;
+    }
+
+    public virtual void Update()
+    {
+        // AddJoint runs once on the first frame; it clears fflag so the release that spawned this
+        // ball does not launch it.
+        var flag = !this.adFlag;
+        if (flag)
+        {
+            this.AddJoint();
+        }
+
+        var flag2 = this.flag;
+        if (flag2)
+        {
+            var x = this.bar.transform.position.x;
+            var position = this.transform.position;
+            float _position925_;
+            position.x = _position925_ = x;
+            Vector3 _transform926_;
+            this.transform.position = _transform926_ = position;
+        }
+
+        // Launches only while still held (flag) and past the first frame (fflag).
+        var flag3 = UnityEngine.Input.GetMouseButtonUp(0) && this.flag && this.fflag;
+        if (flag3)
+        {
+            this.flag = false;
+            UnityEngine.Object.Destroy(this.joint);
+            this.rigidbody.velocity = this.sp;
+            this.rigidbody.velocity = this.rigidbody.velocity.normalized * this.speed;
+            // The first launch starts the stage timer, which stays at -1 until then.
+            var flag4 = ScoreText.time >= 0;
+            if (!flag4)
+            {
+                ScoreText.time = 0;
+            }
+        }
+        else
+        {
+            this.fflag = true;
+        }
+    }
+
+    public virtual void OnCollisionEnter(Collision collision)
+    {
+        var flag = collision.gameObject.tag == this.collisionTag;
+        if (flag)
+        {
+            UnityEngine.Object.Destroy(collision.gameObject);
+        }
+
+        var flag2 = collision.gameObject.tag == "Bar";
+        if (flag2)
+        {
+            // Hitting off centre tilts the rebound by 10 degrees per world unit of offset; 0.5
+            // right of centre rotates by -5 degrees.
+            var z = (this.transform.position.x - collision.transform.position.x) * 10;
+            this.rigidbody.velocity = (Quaternion.Euler(0, 0, -z) * this.rigidbody.velocity);
+            // Speed is renormalized so bounces never gain or lose speed.
+            this.rigidbody.velocity = this.rigidbody.velocity.normalized * this.speed;
+            AudioSource.PlayClipAtPoint(this.sound, this.transform.position);
+        }
+    }
+
+    public virtual void AddJoint()
+    {
+        this.fflag = false;
+        this.adFlag = true;
+    }
+
+    public virtual float GetSpeed()
+    {
+        return this.speed;
+    }
+
+    public virtual void Main()
+    {
+    }
+}
