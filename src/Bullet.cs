@@ -51,10 +51,8 @@ public class Bullet : UnityEngine.MonoBehaviour
         this.joint.connectedBody = this.bar.rigidbody;
         var x = this.bar.transform.position.x;
         var position = this.transform.position;
-        float _position920_;
-        position.x = _position920_ = x;
-        Vector3 _transform921_;
-        this.transform.position = _transform921_ = position;
+        position.x = x;
+        this.transform.position = position;
     }
 
     public virtual void Update()
@@ -72,10 +70,8 @@ public class Bullet : UnityEngine.MonoBehaviour
         {
             var x = this.bar.transform.position.x;
             var position = this.transform.position;
-            float _position925_;
-            position.x = _position925_ = x;
-            Vector3 _transform926_;
-            this.transform.position = _transform926_ = position;
+            position.x = x;
+            this.transform.position = position;
         }
 
         // Launches only while still held (flag) and past the first frame (fflag).

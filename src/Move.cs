@@ -76,16 +76,12 @@ public class Move : UnityEngine.MonoBehaviour
                     // Kind 2 jumps straight to the target with no speed limit.
                     var x = this.target.x;
                     var position = this.transform.position;
-                    float _position649_;
-                    position.x = _position649_ = x;
-                    Vector3 _transform650_;
-                    this.transform.position = _transform650_ = position;
+                    position.x = x;
+                    this.transform.position = position;
                     var y = this.target.y;
                     var position2 = this.transform.position;
-                    float _position651_;
-                    position2.y = _position651_ = y;
-                    Vector3 _transform652_;
-                    this.transform.position = _transform652_ = position2;
+                    position2.y = y;
+                    this.transform.position = position2;
                 }
 
                 var flag8 = this.useX && !this.useY;
@@ -93,10 +89,8 @@ public class Move : UnityEngine.MonoBehaviour
                 {
                     var x2 = this.target.x;
                     var position3 = this.transform.position;
-                    float _position653_;
-                    position3.x = _position653_ = x2;
-                    Vector3 _transform654_;
-                    this.transform.position = _transform654_ = position3;
+                    position3.x = x2;
+                    this.transform.position = position3;
                 }
 
                 var flag9 = !this.useX && this.useY;
@@ -104,10 +98,8 @@ public class Move : UnityEngine.MonoBehaviour
                 {
                     var y2 = this.target.y;
                     var position4 = this.transform.position;
-                    float _position655_;
-                    position4.y = _position655_ = y2;
-                    Vector3 _transform656_;
-                    this.transform.position = _transform656_ = position4;
+                    position4.y = y2;
+                    this.transform.position = position4;
                 }
             }
         }
@@ -118,10 +110,8 @@ public class Move : UnityEngine.MonoBehaviour
         {
             var x3 = this.maxX;
             var position5 = this.transform.position;
-            float _position657_;
-            position5.x = _position657_ = x3;
-            Vector3 _transform658_;
-            this.transform.position = _transform658_ = position5;
+            position5.x = x3;
+            this.transform.position = position5;
         }
 
         var flag11 = this.transform.position.x < this.minX;
@@ -129,10 +119,8 @@ public class Move : UnityEngine.MonoBehaviour
         {
             var x4 = this.minX;
             var position6 = this.transform.position;
-            float _position659_;
-            position6.x = _position659_ = x4;
-            Vector3 _transform660_;
-            this.transform.position = _transform660_ = position6;
+            position6.x = x4;
+            this.transform.position = position6;
         }
     }
 
