@@ -19,17 +19,17 @@ public class Bullet : UnityEngine.MonoBehaviour
 
     public AudioClip sound;
 
-    private Vector3 sp;
+    private Vector3 direction;
 
     private FixedJoint joint;
 
-    private bool flag;
+    private bool held;
 
     private GameObject bar;
 
-    private bool fflag;
+    private bool canLaunch;
 
-    private bool adFlag;
+    private bool jointAdded;
 
     public Bullet()
     {
@@ -39,15 +39,15 @@ public class Bullet : UnityEngine.MonoBehaviour
     {
         // Launch direction comes from x and y; its length does not matter because it is normalized
         // to speed.
-        this.sp.x = this.x;
-        this.sp.y = this.y;
-        this.sp.z = 0;
-        this.flag = true;
-        this.fflag = true;
-        this.adFlag = false;
+        this.direction.x = this.x;
+        this.direction.y = this.y;
+        this.direction.z = 0;
+        this.held = true;
+        this.canLaunch = true;
+        this.jointAdded = false;
         this.bar = GameObject.Find("Bar");
         // The joint carries the ball with the Bar until launch.
-        this.joint = ((FixedJoint)(this.gameObject.AddComponent("FixedJoint") as FixedJoint));
+        this.joint = this.gameObject.AddComponent("FixedJoint") as FixedJoint;
         this.joint.connectedBody = this.bar.rigidbody;
         var x = this.bar.transform.position.x;
         var position = this.transform.position;
@@ -57,15 +57,15 @@ public class Bullet : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        // AddJoint runs once on the first frame; it clears fflag so the release that spawned this
+        // AddJoint runs once on the first frame; it clears canLaunch so the release that spawned this
         // ball does not launch it.
-        var flag = !this.adFlag;
+        var flag = !this.jointAdded;
         if (flag)
         {
             this.AddJoint();
         }
 
-        var flag2 = this.flag;
+        var flag2 = this.held;
         if (flag2)
         {
             var x = this.bar.transform.position.x;
@@ -74,13 +74,13 @@ public class Bullet : UnityEngine.MonoBehaviour
             this.transform.position = position;
         }
 
-        // Launches only while still held (flag) and past the first frame (fflag).
-        var flag3 = UnityEngine.Input.GetMouseButtonUp(0) && this.flag && this.fflag;
+        // Launches only while still held and past the first frame (canLaunch).
+        var flag3 = UnityEngine.Input.GetMouseButtonUp(0) && this.held && this.canLaunch;
         if (flag3)
         {
-            this.flag = false;
+            this.held = false;
             UnityEngine.Object.Destroy(this.joint);
-            this.rigidbody.velocity = this.sp;
+            this.rigidbody.velocity = this.direction;
             this.rigidbody.velocity = this.rigidbody.velocity.normalized * this.speed;
             // The first launch starts the stage timer, which stays at -1 until then.
             var flag4 = ScoreText.time >= 0;
@@ -91,7 +91,7 @@ public class Bullet : UnityEngine.MonoBehaviour
         }
         else
         {
-            this.fflag = true;
+            this.canLaunch = true;
         }
     }
 
@@ -118,8 +118,8 @@ public class Bullet : UnityEngine.MonoBehaviour
 
     public virtual void AddJoint()
     {
-        this.fflag = false;
-        this.adFlag = true;
+        this.canLaunch = false;
+        this.jointAdded = true;
     }
 
     public virtual float GetSpeed()
