@@ -128,7 +128,6 @@ public class ScoreText : UnityEngine.MonoBehaviour
         else
         {
             this.guiText.text = ("Score:" + score.ToString());
-            var gameObject = GameObject.Find("bar");
             var flag3 = GUI.Button(new Rect(this.DefToScreenX(280f), this.DefToScreenY(1500f), this.DefToScreenX(400f), this.DefToScreenY(100f)), this.buttonText);
             if (flag3)
             {
@@ -136,7 +135,7 @@ public class ScoreText : UnityEngine.MonoBehaviour
                 var flag4 = score >= 1000;
                 if (flag4)
                 {
-                    var gameObject2 = this.LoadPrefab();
+                    this.LoadPrefab();
                     score -= 1000;
                     bulletNumber = bulletNumber + 1;
                 }
@@ -147,7 +146,7 @@ public class ScoreText : UnityEngine.MonoBehaviour
                     var flag5 = bulletNumber <= 0;
                     if (flag5)
                     {
-                        var gameObject3 = this.LoadPrefab();
+                        this.LoadPrefab();
                         score = 0;
                         bulletNumber = bulletNumber + 1;
                     }
@@ -178,14 +177,12 @@ public class ScoreText : UnityEngine.MonoBehaviour
 
     public virtual GameObject LoadPrefab()
     {
-        var gameObject = GameObject.Find("Bar");
         // AddJoint is called before the new ball's own first Update, so the release of this button
         // press does not launch it.
-        GameObject TempPrefab2 = ((GameObject)UnityEngine.Object.Instantiate(this.bullet));
-        var component = TempPrefab2.GetComponent(typeof(Bullet));
-        Bullet bulletObject = ((Bullet)component);
+        var newBullet = (GameObject)UnityEngine.Object.Instantiate(this.bullet);
+        var bulletObject = (Bullet)newBullet.GetComponent(typeof(Bullet));
         bulletObject.AddJoint();
-        return TempPrefab2;
+        return newBullet;
     }
 
     public virtual void Main()
