@@ -44,15 +44,13 @@ public class ResultButton : UnityEngine.MonoBehaviour
         // Restart loads the scene name stored by ScoreText.Start, so it depends on that stage
         // having run first.
         var flag = GUI.Button(new Rect(this.DefToScreenX(280f), this.DefToScreenY(1150f), this.DefToScreenX(400f), this.DefToScreenY(100f)), "Restart");
-        var flag2 = flag;
-        if (flag2)
+        if (flag)
         {
             Application.LoadLevel(ScoreText.stage);
         }
 
-        var flag3 = GUI.Button(new Rect(this.DefToScreenX(280f), this.DefToScreenY(1300f), this.DefToScreenX(400f), this.DefToScreenY(100f)), "Back");
-        var flag4 = flag3;
-        if (flag4)
+        var flag2 = GUI.Button(new Rect(this.DefToScreenX(280f), this.DefToScreenY(1300f), this.DefToScreenX(400f), this.DefToScreenY(100f)), "Back");
+        if (flag2)
         {
             Application.LoadLevel("start");
         }

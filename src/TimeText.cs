@@ -34,8 +34,7 @@ public class TimeText : UnityEngine.MonoBehaviour
         }
         else
         {
-            var time = default(int);
-            time = ((int)ScoreText.time);
+            var time = (int)ScoreText.time;
             this.guiText.text = ("Time:" + time.ToString());
         }
     }
