@@ -40,7 +40,7 @@ public class Button : UnityEngine.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        this.skin.button.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+        this.skin.button.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / this.defWidth));
         GUI.skin = this.skin;
         // Start and Highscore sit 200 reference units apart, which is 1/8 of the 1600 height.
         var flag = GUI.Button(new Rect(this.DefToScreenX(280f), this.DefToScreenY(1000f), this.DefToScreenX(400f), this.DefToScreenY(100f)), "Start");

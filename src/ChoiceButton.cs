@@ -43,7 +43,7 @@ public class ChoiceButton : UnityEngine.MonoBehaviour
     public virtual void OnGUI()
     {
         // Font size scales with width only; a fontSize of 40 on a 480-wide screen becomes 20.
-        this.skin.button.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+        this.skin.button.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / this.defWidth));
         GUI.skin = this.skin;
         var flag = GUI.Button(new Rect(this.DefToScreenX(280f), this.DefToScreenY(200f), this.DefToScreenX(400f), this.DefToScreenY(100f)), "Stage1");
         if (flag)

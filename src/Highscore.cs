@@ -40,8 +40,8 @@ public class Highscore : UnityEngine.MonoBehaviour
             this.score = 0;
         }
 
-        this.guiText.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
-        this.guiText.text = ((this.key + ": " + score));
+        this.guiText.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / 960f));
+        this.guiText.text = this.key + ": " + score;
     }
 
     public virtual void Main()

@@ -40,7 +40,7 @@ public class HighscoreButton : UnityEngine.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        this.skin.button.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+        this.skin.button.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / this.defWidth));
         GUI.skin = this.skin;
         // Reference rect 280,1400 400x100 sits centred horizontally (280+400+280 = 960).
         var flag = GUI.Button(new Rect(this.DefToScreenX(280f), this.DefToScreenY(1400f), this.DefToScreenX(400f), this.DefToScreenY(100f)), "Back");

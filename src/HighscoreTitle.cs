@@ -26,7 +26,7 @@ public class HighscoreTitle : UnityEngine.MonoBehaviour
     public virtual void OnGUI()
     {
         // Width-based scaling against the 960 reference width.
-        this.guiText.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+        this.guiText.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / 960f));
     }
 
     public virtual void Main()

@@ -31,7 +31,7 @@ public class Language : UnityEngine.MonoBehaviour
     public virtual void OnGUI()
     {
         // Font size is reapplied every GUI pass so it follows the current screen width.
-        this.guiText.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+        this.guiText.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / 960f));
         var flag = UnityEngine.Application.systemLanguage == SystemLanguage.Japanese;
         if (flag)
         {

@@ -30,7 +30,7 @@ public class Move : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        this.target = (Vector2)this.transform.position;
+        this.target = this.transform.position;
     }
 
     public virtual void Update()

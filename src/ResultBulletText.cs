@@ -30,7 +30,7 @@ public class ResultBulletText : UnityEngine.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        this.guiText.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+        this.guiText.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / 960f));
         this.guiText.text = (("Bullets:" + ScoreText.bulletNumber.ToString() + "  Score:") + score.ToString());
     }
 

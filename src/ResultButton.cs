@@ -39,7 +39,7 @@ public class ResultButton : UnityEngine.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        this.skin.button.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+        this.skin.button.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / this.defWidth));
         GUI.skin = this.skin;
         // Restart loads the scene name stored by ScoreText.Start, so it depends on that stage
         // having run first.

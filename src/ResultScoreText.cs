@@ -25,7 +25,7 @@ public class ResultScoreText : UnityEngine.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        this.guiText.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+        this.guiText.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / 960f));
     }
 
     public virtual void Main()

@@ -24,7 +24,7 @@ public class ResultTimeText : UnityEngine.MonoBehaviour
     {
         // The +1 keeps the divisor positive at zero time; 0 s gives 1000000, 9 s gives 100000.
         // Time stays -1 if no ball was launched, which makes the divisor 0.
-        score = ((int)((1000000) / (ScoreText.time + 1)));
+        score = (int)(1000000 / (ScoreText.time + 1));
         time = (int)ScoreText.time;
     }
 
@@ -34,7 +34,7 @@ public class ResultTimeText : UnityEngine.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        this.guiText.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+        this.guiText.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / 960f));
         this.guiText.text = (("Time:" + time.ToString() + "  Score:") + score.ToString());
     }
 

@@ -54,7 +54,7 @@ public class ResultTotalScore : UnityEngine.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        this.guiText.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+        this.guiText.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / 960f));
         this.guiText.text = ("TotalScore:" + score.ToString());
     }
 

@@ -106,8 +106,8 @@ public class ScoreText : UnityEngine.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        this.guiText.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
-        this.skin.button.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+        this.guiText.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / this.defWidth));
+        this.skin.button.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / this.defWidth));
         GUI.skin = this.skin;
         var flag = UnityEngine.Application.systemLanguage == SystemLanguage.Japanese;
         if (flag)
@@ -153,7 +153,7 @@ public class ScoreText : UnityEngine.MonoBehaviour
                 }
             }
 
-            this.menuSkin.button.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+            this.menuSkin.button.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / this.defWidth));
             GUI.skin = this.menuSkin;
             // Reference rect 880,0 80x80 is the top-right corner; the pause scene loads on top of
             // this one.

@@ -52,7 +52,7 @@ public class StopButton : UnityEngine.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        this.skin.button.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+        this.skin.button.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / this.defWidth));
         GUI.skin = this.skin;
         var flag = GUI.Button(new Rect(this.DefToScreenX(280f), this.DefToScreenY(550f), this.DefToScreenX(400f), this.DefToScreenY(100f)), "Back");
         if (flag)

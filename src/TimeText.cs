@@ -25,7 +25,7 @@ public class TimeText : UnityEngine.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        this.guiText.fontSize = (int)((float)this.fontSize * ((float)UnityEngine.Screen.width / 960f));
+        this.guiText.fontSize = (int)(this.fontSize * (UnityEngine.Screen.width / 960f));
         var flag = ScoreText.time >= 0;
         // The -1 sentinel before launch is shown as 0.
         if (!flag)
